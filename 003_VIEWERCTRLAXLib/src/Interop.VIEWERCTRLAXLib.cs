@@ -376,6 +376,25 @@ namespace VIEWERCTRLAXLib {
         [DispId(109)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void StopTwoWayAudio();
+        
+        /// <summary>
+        /// The control's events, connected by the runtime through _IViewerCtrlActiveXEvents_EventProvider.
+        /// </summary>
+        public virtual extern event _IViewerCtrlActiveXEvents_OnMouseMoveEventHandler OnMouseMove;
+        
+        public virtual extern event _IViewerCtrlActiveXEvents_OnDoubleClickEventHandler OnDoubleClick;
+        
+        public virtual extern event _IViewerCtrlActiveXEvents_OnMouseDownEventHandler OnMouseDown;
+        
+        public virtual extern event _IViewerCtrlActiveXEvents_OnMouseUpEventHandler OnMouseUp;
+        
+        public virtual extern event _IViewerCtrlActiveXEvents_OnMouseLeaveEventHandler OnMouseLeave;
+        
+        public virtual extern event _IViewerCtrlActiveXEvents_OnMouseEnterEventHandler OnMouseEnter;
+        
+        public virtual extern event _IViewerCtrlActiveXEvents_OnStatusChangeEventHandler OnStatusChange;
+        
+        public virtual extern event _IViewerCtrlActiveXEvents_OnPlayFileFinishEventHandler OnPlayFileFinish;
     }
     
     
