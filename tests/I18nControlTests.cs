@@ -34,6 +34,31 @@ namespace Tests
             }
         }
 
+        class KeyForm : I18nForm
+        {
+            public void Press(Keys key)
+            {
+                OnKeyDown(new KeyEventArgs(key));
+            }
+        }
+
+        [Fact]
+        public void EscClosesTheFormWhenEnabled()
+        {
+            using (KeyForm form = new KeyForm())
+            {
+                form.Show();
+                form.Press(Keys.Escape);
+                Assert.True(form.Visible);
+
+                form.IsEscEnable = true;
+                form.Press(Keys.Enter);
+                Assert.True(form.Visible);
+                form.Press(Keys.Escape);
+                Assert.True(form.IsDisposed);
+            }
+        }
+
         [Fact]
         public void CheckTextLengthShowsTheLengthMessageWithoutTheHotKey()
         {
