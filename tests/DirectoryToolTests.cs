@@ -44,6 +44,7 @@ namespace Tests
             Assert.Equal(new[] { Path.Combine(root, "C.IDX"), Path.Combine(root, "a.idx"), Path.Combine(sub, "d.idx") },
                 Sorted(DirectoryTool.GetSubFilesList(root, "idx")));
             Assert.Null(DirectoryTool.GetSubFilesList(Path.Combine(root, "missing"), "idx"));
+            Directory.Delete(root, true);
         }
     }
 }

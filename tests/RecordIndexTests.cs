@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Tests
 {
-    public class RecordIndexTests
+    public class RecordIndexTests : IDisposable
     {
         static readonly DateTime T0 = new DateTime(2026, 1, 5, 8, 0, 0);
         static readonly DateTime Created = new DateTime(2026, 1, 5, 16, 0, 0);
@@ -24,6 +24,11 @@ namespace Tests
                 End = start.AddSeconds(seconds),
                 Vobs = Enumerable.Range(0, count).Select(i => new[] { 10, 0, 0 }).ToArray()
             };
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(folder, true);
         }
 
         string Path(string name)
