@@ -44,6 +44,21 @@ namespace Tests
             Assert.Equal(new[] { Path.Combine(root, "C.IDX"), Path.Combine(root, "a.idx"), Path.Combine(sub, "d.idx") },
                 Sorted(DirectoryTool.GetSubFilesList(root, "idx")));
             Assert.Null(DirectoryTool.GetSubFilesList(Path.Combine(root, "missing"), "idx"));
+
+            // A relative folder: only its prefix is taken off the names, not every "." in them.
+            string current = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(root);
+            try
+            {
+                tool = new DirectoryTool(".");
+                tool.GetFileList(list);
+                Assert.Equal(new[] { "/C.IDX", "/a.idx", "/x.tar.gz" }, Sorted(list));
+                Assert.Equal(new[] { "./C.IDX", "./a.idx", "./sub/d.idx" }, Sorted(DirectoryTool.GetSubFilesList(".", "idx")));
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(current);
+            }
             Directory.Delete(root, true);
         }
     }

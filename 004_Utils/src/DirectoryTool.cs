@@ -72,7 +72,7 @@ namespace Utils
                 string[] lFileNameAry;
                 // Removing the directory prefix leaves the bare file name only when mPath is given
                 // exactly as GetFiles echoes it, including any trailing separator.
-                string lFileName = lFileNameArray[i].Replace(mPath, null);
+                string lFileName = lFileNameArray[i].Substring(mPath.Length);
                 if (FirstNameOnly)
                 {
                     // Splitting on the dot keeps only the text before the first dot, so "a.b.mp4"
@@ -124,7 +124,7 @@ namespace Utils
                     continue;
                 }
                 string[] lFileNameAry;
-                string lFileName = iStr.Replace(inPath, null);
+                string lFileName = iStr.Substring(inPath.Length);
                 // The extension compared is the text between the first and second dots, so
                 // multi-dot names such as "x.tar.gz" match on "tar". Files with no dot are
                 // skipped.
