@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.Threading;
@@ -99,6 +100,46 @@ namespace Tests
                 WaitUntil(() => image.Status);
                 Assert.Same(on, image.Image);
             }
+        }
+
+        [Fact]
+        public void BlankingChangesTheImageOnTheThreadThatOwnsTheHandle()
+        {
+            using (Form form = new Form())
+            using (ImageSwitch image = new ImageSwitch { DrawImageMode = DrawImageModes.Background, ImageOn = on, ImageOff = off })
+            {
+                form.Controls.Add(image);
+                Assert.NotEqual(IntPtr.Zero, image.Handle);
+                List<int> threads = new List<int>();
+                image.BackgroundImageChanged += (sender, e) => { lock (threads) threads.Add(Thread.CurrentThread.ManagedThreadId); };
+
+                image.StartBlank(-1, false);
+                Stopwatch watch = Stopwatch.StartNew();
+                while (threads.Count < 2 && watch.ElapsedMilliseconds < 5000)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+                image.StopBlank();
+
+                Assert.True(threads.Count >= 2);
+                Assert.All(threads, id => Assert.Equal(Thread.CurrentThread.ManagedThreadId, id));
+            }
+        }
+
+        [Fact]
+        public void DisposingTheControlStopsItsBlanking()
+        {
+            ImageSwitch image = new ImageSwitch { DrawImageMode = DrawImageModes.Background, ImageOn = on, ImageOff = off };
+            int changes = 0;
+            image.BackgroundImageChanged += (sender, e) => Interlocked.Increment(ref changes);
+            image.StartBlank(-1, false);
+            WaitUntil(() => changes > 0);
+
+            image.Dispose();
+            int changesAtDispose = changes;
+            Thread.Sleep(1200);
+            Assert.Equal(changesAtDispose, changes);
         }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Threading;
 using Utils.Collection;
 using Xunit;
@@ -42,6 +43,19 @@ namespace Tests
 
             Lifeable.ReleaseAllTimer();
             AssertStopped(two);
+        }
+
+        [Fact]
+        public void AnObjectNoLongerReferencedIsCollected()
+        {
+            WeakReference dropped = null;
+            Thread thread = new Thread(() => dropped = new WeakReference(new Lifeable()));
+            thread.Start();
+            thread.Join();
+
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            Assert.False(dropped.IsAlive);
         }
     }
 }

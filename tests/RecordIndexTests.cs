@@ -156,6 +156,7 @@ namespace Tests
             GroupRecordInfo group = WriteGroup();
 
             group.ChangeDeviceID(99);
+            Assert.Equal(99UL, group.GetDeviceID());
 
             foreach (string name in new[] { "f1", "f2", "f3" })
             {

@@ -296,7 +296,9 @@ namespace Utils {
         public static void DrawFormIcon(Form form, Image img) {
             if (img != null) {
                 // A null image leaves the current icon unchanged.
-                form.Icon = Icon.FromHandle(new Bitmap(img).GetHicon());
+                using (Bitmap bitmap = new Bitmap(img)) {
+                    form.Icon = Icon.FromHandle(bitmap.GetHicon());
+                }
             }
         }
 

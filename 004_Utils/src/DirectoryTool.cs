@@ -219,6 +219,7 @@ namespace Utils
             {
                 fileLocation = ofd.FileName;
             }
+            ofd.Dispose();
 
             return fileLocation;
         }

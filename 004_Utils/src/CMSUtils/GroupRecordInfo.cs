@@ -88,6 +88,7 @@ namespace Utils.CMSUtils
                 
                 singleRecordInfo.ChangeDeviceID(inDeviceID);
             }
+            mDeviceID = inDeviceID;
         }
         /**<主要用于从磁盘恢复时，通过一个个录像文件恢复gISCS中的集合对象*/
         public void AddSingleRecord(SingleRecordInfo inSingleRrcord)

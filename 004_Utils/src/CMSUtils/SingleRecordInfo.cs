@@ -101,7 +101,7 @@ namespace Utils.CMSUtils
             mVOBT_Start = inVODHeader.VOBT_Start;
             mForepartVOB_Ns = inVODHeader.ForepartVOB_Ns;
             mBackpartVOB_NS = inVODHeader.BackpartVOB_Ns;
-            mForepartVideoNs = inVODHeader.BackpartFrameNs;
+            mForepartVideoNs = inVODHeader.ForepartFrameNs;
             mBackpartVideoNs = inVODHeader.BackpartFrameNs;
         }
         //以下是灵巧定制性功能
@@ -415,9 +415,15 @@ namespace Utils.CMSUtils
                 // FileShare.ReadWrite lets the file be opened while another process still has it
                 // open for writing.
                 BinaryReader VOD_HEADER_Reader = new BinaryReader(new FileStream(inFileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
-                VOD_HEADER inVOD_Header = new VOD_HEADER(VOD_HEADER_Reader);
-                stOut = new SingleRecordInfo(inVOD_Header, inFileName);
-                VOD_HEADER_Reader.Close();
+                try
+                {
+                    VOD_HEADER inVOD_Header = new VOD_HEADER(VOD_HEADER_Reader);
+                    stOut = new SingleRecordInfo(inVOD_Header, inFileName);
+                }
+                finally
+                {
+                    VOD_HEADER_Reader.Close();
+                }
             }
             return stOut;
         }

@@ -18,7 +18,17 @@ public class Lifeable
 
     public Lifeable()
     {
-        mCheckerLifeTimer = new System.Threading.Timer(CheckLifeTime);
+        // The timer holds this object only weakly, so that the list of timers does not keep it
+        // alive and the finalizer can release the timer.
+        WeakReference self = new WeakReference(this);
+        mCheckerLifeTimer = new System.Threading.Timer(state =>
+        {
+            Lifeable lifeable = (Lifeable)self.Target;
+            if (lifeable != null)
+            {
+                lifeable.CheckLifeTime(state);
+            }
+        });
         mCheckInterval = DEFAULT_CHECK_INTERVAL;
         // A period of 0 fires only once, after 20 s. An override of CheckLifeTime must call Change
         // again to get further checks.

@@ -47,6 +47,11 @@ namespace Utils.MyControl
             {
                 components.Dispose();
             }
+            if (disposing && mBlankTimer != null)
+            {
+                mBlankTimer.Dispose();
+                mBlankTimer = null;
+            }
             base.Dispose(disposing);
         }
         private void InitializeComponent()
@@ -160,7 +165,8 @@ namespace Utils.MyControl
             if (mBlankTimer == null)
             {
                 mBlankTimer = new System.Threading.Timer(timerDelegate);
-                // The callback runs on a thread-pool thread, not on the UI thread.
+                // The callback runs on a thread-pool thread; once the control has a handle it
+                // passes the tick on to the UI thread.
                 mBlankTimer.Change(BLANK_TIME, BLANK_TIME);
             }
         }
@@ -168,10 +174,10 @@ namespace Utils.MyControl
         {
             mIsUnlimitedBlank = false;
             mBlankTime = -1;
-            if (mBlankTimer != null)
+            System.Threading.Timer blankTimer = Interlocked.Exchange(ref mBlankTimer, null);
+            if (blankTimer != null)
             {
-                mBlankTimer.Dispose();
-                mBlankTimer = null;
+                blankTimer.Dispose();
             }
             
             // Restores the state that was given to StartBlank.
@@ -180,6 +186,11 @@ namespace Utils.MyControl
         /**<检查状态*/
         private void CheckStatus(Object stateInfo)
         {
+            if (InvokeRequired)
+            {
+                BeginInvoke(timerDelegate, new Object[] { stateInfo });
+                return;
+            }
             if (mIsUnlimitedBlank)
             {
                 mBlankStatus = mBlankStatus ? false : true;
