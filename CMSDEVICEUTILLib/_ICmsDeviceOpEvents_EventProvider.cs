@@ -19,7 +19,7 @@ namespace CMSDEVICEUTILLib {
             // looked up; changing any byte breaks the lookup.
             Guid tmp = new Guid(new byte[] { 175, 132, 131, 66, 57, 159, 190, 65, 173, 93, 23, 190, 181, 219, 105, 7 });
             m_ConnectionPointContainer.FindConnectionPoint(ref tmp, out pCP);
-            this.m_ConnectionPoint = ((IConnectionPoint)(pCP));
+            this.m_ConnectionPoint = pCP;
             this.m_aEventSinkHelpers = new ArrayList();
         }
         

@@ -30,7 +30,7 @@ namespace MODEL3DLib
     /// ID 4 follows 2, and renumbering to close that gap would route calls to the wrong native
     /// methods.
     /// </summary>
-    [ComImport, Guid("1B168764-027C-46e2-A65B-49CF23C4A6BC"), TypeLibType(4160)]
+    [ComImport, Guid("1B168764-027C-46e2-A65B-49CF23C4A6BC"), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
     public interface IModelDX
     {
         /// <summary>
@@ -93,11 +93,11 @@ namespace MODEL3DLib
     }
 
     /// <summary>
-    /// Runtime-callable wrapper for the native viewer coclass. The ComSourceInterfaces string is a
+    /// Runtime-callable wrapper for the native 3D model view coclass. The ComSourceInterfaces string is a
     /// double-NUL-terminated list of event interfaces that the runtime reads. Dropping the trailing
     /// terminators, or renaming _IModelDXEvents, breaks event hookup.
     /// </summary>
-    [ComImport, Guid("8F137DD1-1DB9-4314-9F29-7AA6EF0215B9"), TypeLibType(2), ClassInterface(ClassInterfaceType.None), ComSourceInterfaces("MODEL3DLib._IModelDXEvents\0\0")]
+    [ComImport, Guid("8F137DD1-1DB9-4314-9F29-7AA6EF0215B9"), TypeLibType(TypeLibTypeFlags.FCanCreate), ClassInterface(ClassInterfaceType.None), ComSourceInterfaces("MODEL3DLib._IModelDXEvents\0\0")]
     public class ModelDXClass : IModelDX, ModelDX, _IModelDXEvents_Event
     {
         /// <summary>

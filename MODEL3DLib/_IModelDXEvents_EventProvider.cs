@@ -12,9 +12,8 @@ namespace MODEL3DLib {
         private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
         
         private void Init() {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint pCPLocal = default(System.Runtime.InteropServices.ComTypes.IConnectionPoint);
-            System.Guid tmpGUID = default(System.Guid);
-            tmpGUID = new System.Guid(new byte[] {
+            System.Runtime.InteropServices.ComTypes.IConnectionPoint pCPLocal;
+            System.Guid tmpGUID = new System.Guid(new byte[] {
                     134,
                     145,
                     93,
@@ -34,7 +33,7 @@ namespace MODEL3DLib {
             // Looks up the connection point for the event interface identified by the GUID above;
             // the COM call reports failure as an exception.
             m_ConnectionPointContainer.FindConnectionPoint(ref tmpGUID, out pCPLocal);
-            m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(pCPLocal));
+            m_ConnectionPoint = pCPLocal;
             // Starts empty, so every connection point lookup discards earlier sink helpers.
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }

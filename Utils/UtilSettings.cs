@@ -10,14 +10,14 @@ namespace Utils
     /// </summary>
     internal sealed class UtilSettings : ApplicationSettingsBase
     {
-        private static UtilSettings defaultInstance = (UtilSettings)(object)SettingsBase.Synchronized((SettingsBase)new UtilSettings());
+        private static UtilSettings defaultInstance = (UtilSettings)SettingsBase.Synchronized(new UtilSettings());
 
         public static UtilSettings Default => defaultInstance;
 
         [ApplicationScopedSetting]
         [DebuggerNonUserCode]
         [DefaultSettingValue(".")]
-        public char Dot => (char)((ApplicationSettingsBase)this)["Dot"];
+        public char Dot => (char)this["Dot"];
 
         /// <summary>
         /// Extension of the recorder's index files, without the dot.
@@ -25,7 +25,7 @@ namespace Utils
         [ApplicationScopedSetting]
         [DebuggerNonUserCode]
         [DefaultSettingValue("idx")]
-        public string IndexFile => (string)((ApplicationSettingsBase)this)["IndexFile"];
+        public string IndexFile => (string)this["IndexFile"];
 
         /// <summary>
         /// Tag that opens an index file (VOD_HEADER).
@@ -33,7 +33,7 @@ namespace Utils
         [ApplicationScopedSetting]
         [DebuggerNonUserCode]
         [DefaultSettingValue("VOD_HEAD")]
-        public string VOD_HEADER_TAG => (string)((ApplicationSettingsBase)this)["VOD_HEADER_TAG"];
+        public string VOD_HEADER_TAG => (string)this["VOD_HEADER_TAG"];
 
         /// <summary>
         /// The two ids that open a block record (VOBS_VMGI).
@@ -41,12 +41,12 @@ namespace Utils
         [ApplicationScopedSetting]
         [DebuggerNonUserCode]
         [DefaultSettingValue("VOBS")]
-        public string VMGI_ID_VOBS => (string)((ApplicationSettingsBase)this)["VMGI_ID_VOBS"];
+        public string VMGI_ID_VOBS => (string)this["VMGI_ID_VOBS"];
 
         [ApplicationScopedSetting]
         [DebuggerNonUserCode]
         [DefaultSettingValue("VOBT")]
-        public string VMGI_ID_VOBT => (string)((ApplicationSettingsBase)this)["VMGI_ID_VOBT"];
+        public string VMGI_ID_VOBT => (string)this["VMGI_ID_VOBT"];
 
         /// <summary>
         /// The folder the application runs from, ending in a separator.

@@ -7,9 +7,9 @@ namespace VIEWERCTRLAXLib
     /// <summary>
     /// COM dispatch interface for the viewer control. Each member is bound by its DispId, not by
     /// its position, so a member's DispId must match the type library even when members are
-    /// reordered here. TypeLibType 4160 is the sum of the Dispatchable (4096) and Dual (64) flags.
+    /// reordered here.
     /// </summary>
-    [ComImport, Guid("91F4CCD0-F899-4A35-B66F-FB4B01077E59"), TypeLibType((short)4160)]
+    [ComImport, Guid("91F4CCD0-F899-4A35-B66F-FB4B01077E59"), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
     public interface IViewerCtrlActiveX
     {
         /// <summary>

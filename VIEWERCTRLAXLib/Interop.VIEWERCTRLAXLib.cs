@@ -7,14 +7,14 @@ namespace VIEWERCTRLAXLib {
     /// <summary>
     /// COM import of the viewer control class; every member is an extern InternalCall, so calls go
     /// straight through the runtime's COM bridge and the bodies live in the registered control, not
-    /// in this assembly. ClassInterface value 0 means no class interface is generated, so callers
+    /// in this assembly. ClassInterfaceType.None means no class interface is generated, so callers
     /// reach members through the implemented interfaces.
     /// </summary>
     [ComImport()]
     [Guid("76F12364-5240-47B9-AC98-1B2314616AF4")]
-    [ClassInterface(((short)(0)))]
+    [ClassInterface(ClassInterfaceType.None)]
     [ComSourceInterfaces("VIEWERCTRLAXLib._IViewerCtrlActiveXEvents\0\0")]
-    [TypeLibType(((short)(2)))]
+    [TypeLibType(TypeLibTypeFlags.FCanCreate)]
     public class ViewerCtrlActiveXClass : IViewerCtrlActiveX, ViewerCtrlActiveX, _IViewerCtrlActiveXEvents_Event {
         
         /// <summary>
@@ -399,13 +399,13 @@ namespace VIEWERCTRLAXLib {
     
     
     /// <summary>
-    /// Source interface for control events. InterfaceType 2 marks it dispatch-only, so events are
+    /// Source interface for control events. InterfaceIsIDispatch marks it dispatch-only, so events are
     /// raised through IDispatch by dispatch id and these ids must match the control's type library.
     /// </summary>
     [ComImport()]
     [Guid("CEEA6309-B254-44A1-8C53-D0B5D49A9BBE")]
-    [TypeLibType(((short)(4096)))]
-    [InterfaceType(((short)(2)))]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface _IViewerCtrlActiveXEvents {
         
         [DispId(1)]

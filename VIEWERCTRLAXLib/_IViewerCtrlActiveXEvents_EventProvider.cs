@@ -46,7 +46,7 @@ namespace VIEWERCTRLAXLib
 			// The connection point for the event interface is looked up only here. That happens on
 			// the first add, not in the constructor.
 			m_ConnectionPointContainer.FindConnectionPoint(ref m_iidPricesEvents, out pConnPt);
-			this.m_ConnectionPoint = (IConnectionPoint)pConnPt;
+			this.m_ConnectionPoint = pConnPt;
 			// Init always starts a fresh list. It runs only while the connection point is null,
 			// and that is when the list is null too.
 			this.m_aEventSinkHelpers = new ArrayList();

@@ -58,7 +58,7 @@ public class Lifeable
             int reqIndex = gTimerList.IndexOf(mCheckerLifeTimer);
             if (reqIndex >= 0)
             {
-                mCheckerLifeTimer.Change(-1, 0);
+                mCheckerLifeTimer.Change(Timeout.Infinite, 0);
                 mCheckerLifeTimer.Dispose();
                 gTimerList.RemoveAt(reqIndex);
             }
@@ -71,7 +71,7 @@ public class Lifeable
         {
             foreach (System.Threading.Timer timer in gTimerList) 
             {
-               timer.Change(-1, 0);
+               timer.Change(Timeout.Infinite, 0);
                timer.Dispose();
             }
             gTimerList.Clear();
