@@ -42,10 +42,10 @@ namespace VIEWERCTRLAXLib
 		private void Init()
 		{
 			IConnectionPoint pConnPt = null;
-			Guid m_iidPricesEvents= new Guid(new byte[] { 9,99,234,206,84,178,161,68,140,83,208,181,212,154,155,190 });
+			Guid iidEvents= new Guid(new byte[] { 9,99,234,206,84,178,161,68,140,83,208,181,212,154,155,190 });
 			// The connection point for the event interface is looked up only here. That happens on
 			// the first add, not in the constructor.
-			m_ConnectionPointContainer.FindConnectionPoint(ref m_iidPricesEvents, out pConnPt);
+			m_ConnectionPointContainer.FindConnectionPoint(ref iidEvents, out pConnPt);
 			this.m_ConnectionPoint = pConnPt;
 			// Init always starts a fresh list. It runs only while the connection point is null,
 			// and that is when the list is null too.

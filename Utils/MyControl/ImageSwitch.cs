@@ -12,7 +12,7 @@ namespace Utils.MyControl
     /// </summary>
     public class ImageSwitch : PictureBox
     {
-        // This constant is the timeout during which an My LED blanks.
+        // This constant is the time, in ms, between two blinks of the image.
         const int BLANK_TIME = 500;
         private System.ComponentModel.IContainer components;
 
